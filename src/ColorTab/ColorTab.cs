@@ -590,7 +590,7 @@ namespace NORSALIO.ColorTab
 			if (_TabPosition.Equals(ColorTabPosition.Bottom))
 				r.Y++;
 			Rectangle rr;
-			if (_ColorTabSelector.Style == ColorTabSelectorStyle.List)
+			if (_ColorTabSelector.Style == ColorTabSelectorStyle.DropDownList)
 			{
 				_ColorTabSelector.DrawTabSelectorListButton(r, _Graphics, (int)_TabPosition);
 				// The button is drawn in bitmap coordinates, while its hit box is moved by y (the

@@ -100,6 +100,21 @@ namespace NORSALIO.ColorTab
 	internal static class Gradient
 	{
 		/// <summary>
+		/// Gradient direction; Automatic runs the bands along the longer side of the rectangle
+		/// </summary>
+		internal enum Style { Vertical, Horizontal, Automatic }
+
+		/// <summary>
+		/// Fill rectangle with gradient in the given style
+		/// </summary>
+		internal static void FillRectangle(Graphics g, Rectangle rect, Color start, Color end, Style style)
+		{
+			if (style == Style.Automatic)
+				style = rect.Height > rect.Width ? Style.Vertical : Style.Horizontal;
+			FillRectangle(g, rect, start, end, (int)style);
+		}
+
+		/// <summary>
 		/// Fill rectangle with gradient
 		/// </summary>
 		/// <param name="g">graphics sheet</param>
