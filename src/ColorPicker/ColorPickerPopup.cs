@@ -124,6 +124,8 @@ namespace NORSALIO.ColorPicker
 
             this.Location = new System.Drawing.Point(0, 0);
             Size = new Size(m_BoxGrid_Rect.Width, m_ClosedHeight);
+            // A click must not take the focus from the ColorPicker, whose OnLostFocus closes the popup.
+            SetStyle(ControlStyles.Selectable, false);
         }
         #endregion
 
@@ -383,8 +385,6 @@ namespace NORSALIO.ColorPicker
                 Left = x;
                 Top = y;
                 this.BringToFront();
-                // The popup takes focus so that losing focus later hides it through OnLostFocus.
-                Focus();
             }
             else
             {

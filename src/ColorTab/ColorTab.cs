@@ -162,6 +162,7 @@ namespace NORSALIO.ColorTab
 			SelectedTabChanged = null;
 
 			_ColorTabSeparator.Parent = this;
+			_ColorTabSelector.Visible = false;
 			_ColorTabSelector.Click +=new EventHandler(TabSelectorList_Click);
 			_ColorTabSelector.LostFocus +=new EventHandler(TabSelectorList_LostFocus);
 			_ColorTabSelector.Changed +=new EventHandler(TabSelector_Changed);

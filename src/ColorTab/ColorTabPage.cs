@@ -116,6 +116,13 @@ namespace NORSALIO.ColorTab
             if (_BackgroundImage != null)
                 Draw.CenteredImage(_BackgroundImage, Bounds, e.Graphics);
         }
+        /// <summary>
+        /// Left and Right reach OnKeyUp instead of moving the focus.
+        /// </summary>
+        protected override bool IsInputKey(Keys keyData)
+        {
+            return keyData == Keys.Left || keyData == Keys.Right || base.IsInputKey(keyData);
+        }
         protected override void OnKeyUp(KeyEventArgs e)
         {
             base.OnKeyUp(e);

@@ -1,0 +1,273 @@
+using System;
+using System.Drawing;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using NORSALIO.ColorTab;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// A 200x200 ColorTab with pages 60 pixels wide and a strip 20 high: at Top the tabs are at
+	/// x 0, 60, 120, ... and y 0 to 20.
+	/// </summary>
+	public class ColorTabTests
+	{
+		static ColorTab Tab(int pages, ColorTabSelectorShowMode selector = ColorTabSelectorShowMode.Never)
+		{
+			var tab = new ColorTab { Size = new Size(200, 200), ColorTabPosition = ColorTabPosition.Top };
+			for (int i = 0; i < pages; i++)
+				tab.ColorTabPages.Add(new ColorTabPage { TabText = "Page " + i });
+			tab.ColorTabStyle.Width = 60;
+			tab.ColorTabSelector.ShowTabSelector = selector;
+			tab.SelectedIndex = 0;
+			return tab;
+		}
+
+		static ColorTabPage Page(ColorTab tab, int i) { return tab.ColorTabPages[i]; }
+
+		[Fact]
+		public void ClickingATabSelectsIt()
+		{
+			var tab = Tab(3);
+			using (var form = Ui.Show(tab))
+			{
+				object sender = null;
+				tab.SelectedTabChanged += (s, e) => sender = s;
+				Ui.Click(tab, 130, 10);
+				Assert.Equal(2, tab.SelectedIndex);
+				Assert.Same(Page(tab, 2), tab.SelectedTab);
+				Assert.Same(tab, sender);
+			}
+		}
+
+		[Theory]
+		[InlineData(-1)]
+		[InlineData(3)]
+		[InlineData(1)]
+		public void SelectedIndexIgnoresOutOfRangeAndUnchangedValues(int index)
+		{
+			var tab = Tab(3);
+			using (var form = Ui.Show(tab))
+			{
+				tab.SelectedIndex = 1;
+				int changes = 0;
+				tab.SelectedTabChanged += (s, e) => changes++;
+				tab.SelectedIndex = index;
+				Assert.Equal(1, tab.SelectedIndex);
+				Assert.Equal(0, changes);
+			}
+		}
+
+		[Theory]
+		[InlineData(ColorTabPosition.Top, 21)]
+		[InlineData(ColorTabPosition.Bottom, 2)]
+		public void OnlyTheSelectedPageIsShownAboveOrBelowTheStrip(ColorTabPosition position, int top)
+		{
+			var tab = Tab(3);
+			using (var form = Ui.Show(tab))
+			{
+				tab.ColorTabPosition = position;
+				tab.SelectedIndex = 1;
+				Application.DoEvents();
+				Assert.Equal(new Rectangle(2, top, 196, 177), Page(tab, 1).Bounds);
+				Assert.True(Page(tab, 1).Enabled);
+				foreach (var i in new[] { 0, 2 })
+				{
+					Assert.Equal(0, Page(tab, i).Width);
+					Assert.False(Page(tab, i).Enabled);
+				}
+			}
+		}
+
+		[Fact]
+		public void StyleChangesRelayoutAndRedrawTheStrip()
+		{
+			var tab = Tab(3);
+			using (var form = Ui.Show(tab))
+			{
+				tab.ColorTabStyle.ShowGradient = false;
+				Application.DoEvents();
+				tab.ColorTabStyle.BackColorSelected = Color.Red;
+				Assert.Equal(Color.Red.ToArgb(), Ui.Screen(tab).GetPixel(57, 3).ToArgb());
+
+				tab.ColorTabStyle.Height = 30;
+				Application.DoEvents();
+				Assert.Equal(31, Page(tab, 0).Top);
+
+				tab.ColorTabStyle.Width = 100;
+				Application.DoEvents();
+				Ui.Click(tab, 110, 10);
+				Assert.Equal(1, tab.SelectedIndex);
+			}
+		}
+
+		[Fact]
+		public void StyleAndSeparatorSizesClamp()
+		{
+			var tab = Tab(1);
+			tab.ColorTabStyle.Height = -5;
+			tab.ColorTabStyle.Width = -5;
+			Assert.Equal(0, tab.ColorTabStyle.Height);
+			Assert.Equal(0, tab.ColorTabStyle.Width);
+
+			var separator = tab.ColorTabSeparator;
+			separator.Height = -5;
+			Assert.Equal(1, separator.Height);
+			separator.Width = 1;
+			separator.Style = ColorTabSeparatorStyle.Style3D;
+			Assert.Equal(2, separator.Width);
+			separator.Width = 0;
+			Assert.Equal(2, separator.Width);
+		}
+
+		/// <summary>
+		/// Page 0 selected: one separator, between the unselected tabs 1 and 2, around x 119 to 121
+		/// and y 3 to 16.
+		/// </summary>
+		[Theory]
+		[InlineData(ColorTabSeparatorStyle.StyleFlat, false)]
+		[InlineData(ColorTabSeparatorStyle.Style3D, true)]
+		[InlineData(ColorTabSeparatorStyle.StyleGradient, true)]
+		public void SeparatorsAreDrawnBetweenUnselectedTabsOnly(ColorTabSeparatorStyle style, bool showsEnd)
+		{
+			var tab = Tab(3);
+			tab.ColorTabStyle.ShowGradient = false;
+			tab.ColorTabStyle.TabStripShowGradient = false;
+			tab.ColorTabStyle.ShowBorder = false;
+			tab.ColorTabSeparator.StartColor = Color.Red;
+			tab.ColorTabSeparator.EndColor = Color.Blue;
+			tab.ColorTabSeparator.Style = style;
+			using (var form = Ui.Show(tab))
+			{
+				var strip = Ui.Paint(tab);
+				Func<int, int, Color> at = (x, y) => strip.GetPixel(x, y);
+				var between = Enumerable.Range(117, 6).ToArray();
+				Assert.Contains(between, x => at(x, 3).ToArgb() == Color.Red.ToArgb());
+				Assert.Equal(showsEnd, between.Any(x => at(x, 16).B > 200 && at(x, 16).R < 40));
+				Assert.DoesNotContain(Enumerable.Range(56, 6), x => at(x, 8).ToArgb() == Color.Red.ToArgb());
+			}
+		}
+		static Bitmap Solid(Color color, int width, int height)
+		{
+			var bmp = new Bitmap(width, height);
+			using (var g = Graphics.FromImage(bmp))
+				g.Clear(color);
+			bmp.SetPixel(0, 0, Color.Magenta);
+			return bmp;
+		}
+
+		[Fact]
+		public void TabImagesReplaceTabBackgroundsAndThePageImageIsCentred()
+		{
+			var tab = Tab(2);
+			Page(tab, 0).TabImageSelected = Solid(Color.Lime, 60, 20);
+			Page(tab, 1).TabImage = Solid(Color.Yellow, 60, 20);
+			Page(tab, 0).BackgroundImage = Solid(Color.Blue, 20, 20);
+			using (var form = Ui.Show(tab))
+			{
+				var strip = Ui.Paint(tab);
+				Assert.Equal(Color.Lime.ToArgb(), strip.GetPixel(57, 2).ToArgb());
+				Assert.Equal(Color.Yellow.ToArgb(), strip.GetPixel(117, 2).ToArgb());
+				var page = Ui.Paint(Page(tab, 0));
+				Assert.Equal(Color.Blue.ToArgb(), page.GetPixel(page.Width / 2, page.Height / 2).ToArgb());
+				Assert.NotEqual(Color.Blue.ToArgb(), page.GetPixel(page.Width / 2 - 20, page.Height / 2).ToArgb());
+			}
+		}
+
+		/// <summary>
+		/// With no text, the 16-pixel icon sits at the 5-pixel left padding, is centred with the
+		/// text around the middle, or ends 3 pixels before the text at the right padding.
+		/// </summary>
+		[Fact]
+		public void IconsFollowTheAlignment()
+		{
+			var tab = Tab(1);
+			Page(tab, 0).TabText = "";
+			Page(tab, 0).Icon = Solid(Color.Red, 16, 16);
+			tab.ColorTabStyle.ShowGradient = false;
+			var left = new List<int>();
+			using (var form = Ui.Show(tab))
+			{
+				foreach (var align in new[] { ColorTabAlign.Left, ColorTabAlign.Center, ColorTabAlign.Right })
+				{
+					tab.ColorTabStyle.Align = align;
+					var strip = Ui.Paint(tab);
+					left.Add(Enumerable.Range(0, 60).First(x => strip.GetPixel(x, 10).ToArgb() == Color.Red.ToArgb()));
+				}
+				Assert.Equal(new[] { 4, 19, 35 }, left);
+			}
+		}
+
+		[Fact]
+		public void SelectorListShowsOnTheFirstClickAndARowSelectsItsTab()
+		{
+			var tab = Tab(3, ColorTabSelectorShowMode.Always);
+			tab.ColorTabSelector.Style = ColorTabSelectorStyle.DropDownList;
+			using (var form = Ui.Show(tab))
+			{
+				Ui.Click(tab, 186, 9);
+				var list = tab.ColorTabSelector;
+				Assert.True(list.Visible);
+				Assert.Equal(new Rectangle(98, 20, 100, 70), list.Bounds);
+				Ui.Click(list, 50, 60);
+				Assert.Equal(2, tab.SelectedIndex);
+				Assert.False(list.Visible);
+			}
+		}
+
+		[Fact]
+		public void ScrollButtonsMoveTheStripButNeverLeftOfTheFirstTab()
+		{
+			var tab = Tab(4, ColorTabSelectorShowMode.Always);
+			tab.ColorTabSelector.Style = ColorTabSelectorStyle.Scrollable;
+			tab.ColorTabStyle.Width = 80;
+			tab.ColorTabStyle.LockScroll = true;
+			using (var form = Ui.Show(tab))
+			{
+				Ui.Click(tab, 188, 9);
+				Ui.Click(tab, 60, 10);
+				Assert.Equal(1, tab.SelectedIndex);
+				Ui.Click(tab, 172, 9);
+				Ui.Click(tab, 172, 9);
+				Ui.Click(tab, 10, 10);
+				Assert.Equal(0, tab.SelectedIndex);
+			}
+		}
+
+		[Theory]
+		[InlineData(ColorTabSelectorShowMode.Always, 2, true)]
+		[InlineData(ColorTabSelectorShowMode.Automatic, 2, false)]
+		[InlineData(ColorTabSelectorShowMode.Automatic, 4, true)]
+		[InlineData(ColorTabSelectorShowMode.Never, 4, false)]
+		public void SelectorButtonShowsAlwaysOrWhenTabsOverflow(ColorTabSelectorShowMode mode, int pages, bool shown)
+		{
+			var tab = Tab(pages, mode);
+			tab.ColorTabStyle.Width = 80;
+			using (var form = Ui.Show(tab))
+			{
+				Ui.Click(tab, 186, 9);
+				Assert.Equal(shown, tab.ColorTabSelector.Visible);
+			}
+		}
+
+		[Fact]
+		public void RightAndLeftOnAFocusedPageSelectTheNextAndPreviousTab()
+		{
+			var tab = Tab(3);
+			var other = new TextBox { Location = new Point(0, 250) };
+			using (var form = Ui.Show(tab, other))
+			{
+				Ui.Click(tab, 10, 10);
+				var seen = new List<int>();
+				foreach (var key in new[] { Keys.Right, Keys.Right, Keys.Left })
+				{
+					Ui.Key(form, key);
+					seen.Add(tab.SelectedIndex);
+				}
+				Assert.Equal(new[] { 1, 2, 1 }, seen);
+			}
+		}
+	}
+}
