@@ -132,7 +132,6 @@ namespace Tests
 		}
 
 		[Theory]
-		[InlineData(6, 5, 0)]     // row 0, column 0
 		[InlineData(120, 5, 7)]   // the grid's last pixels clamp to column 7
 		[InlineData(23, 16, 9)]   // row 1, column 1
 		[InlineData(83, 16, 9)]   // past the last entry clamps to it

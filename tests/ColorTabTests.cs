@@ -92,13 +92,18 @@ namespace Tests
 				tab.ColorTabStyle.BackColorSelected = Color.Red;
 				Assert.Equal(Color.Red.ToArgb(), Ui.Screen(tab).GetPixel(57, 3).ToArgb());
 
+				tab.ColorTabSeparator.StartColor = Color.Lime;
+				Assert.Equal(Color.Lime.ToArgb(), Ui.Screen(tab).GetPixel(119, 8).ToArgb());
+
 				tab.ColorTabStyle.Height = 30;
 				Application.DoEvents();
 				Assert.Equal(31, Page(tab, 0).Top);
 
-				tab.ColorTabStyle.Width = 100;
+				tab.ColorTabStyle.Width = 40;
 				Application.DoEvents();
-				Ui.Click(tab, 110, 10);
+				Ui.Click(tab, 150, 10);
+				Assert.Equal(0, tab.SelectedIndex);
+				Ui.Click(tab, 50, 10);
 				Assert.Equal(1, tab.SelectedIndex);
 			}
 		}
@@ -149,22 +154,13 @@ namespace Tests
 				Assert.DoesNotContain(Enumerable.Range(56, 6), x => at(x, 8).ToArgb() == Color.Red.ToArgb());
 			}
 		}
-		static Bitmap Solid(Color color, int width, int height)
-		{
-			var bmp = new Bitmap(width, height);
-			using (var g = Graphics.FromImage(bmp))
-				g.Clear(color);
-			bmp.SetPixel(0, 0, Color.Magenta);
-			return bmp;
-		}
-
 		[Fact]
 		public void TabImagesReplaceTabBackgroundsAndThePageImageIsCentred()
 		{
 			var tab = Tab(2);
-			Page(tab, 0).TabImageSelected = Solid(Color.Lime, 60, 20);
-			Page(tab, 1).TabImage = Solid(Color.Yellow, 60, 20);
-			Page(tab, 0).BackgroundImage = Solid(Color.Blue, 20, 20);
+			Page(tab, 0).TabImageSelected = Ui.Solid(Color.Lime, 60, 20);
+			Page(tab, 1).TabImage = Ui.Solid(Color.Yellow, 60, 20);
+			Page(tab, 0).BackgroundImage = Ui.Solid(Color.Blue, 20, 20);
 			using (var form = Ui.Show(tab))
 			{
 				var strip = Ui.Paint(tab);
@@ -185,7 +181,7 @@ namespace Tests
 		{
 			var tab = Tab(1);
 			Page(tab, 0).TabText = "";
-			Page(tab, 0).Icon = Solid(Color.Red, 16, 16);
+			Page(tab, 0).Icon = Ui.Solid(Color.Red, 16, 16);
 			tab.ColorTabStyle.ShowGradient = false;
 			var left = new List<int>();
 			using (var form = Ui.Show(tab))

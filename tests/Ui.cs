@@ -78,6 +78,16 @@ namespace Tests
 			return bmp;
 		}
 
+		/// <summary>A bitmap of one colour whose corner, the transparent key, is another.</summary>
+		internal static Bitmap Solid(Color color, int width, int height)
+		{
+			var bmp = new Bitmap(width, height);
+			using (var g = Graphics.FromImage(bmp))
+				g.Clear(color);
+			bmp.SetPixel(0, 0, Color.Magenta);
+			return bmp;
+		}
+
 		internal static T Find<T>(Control top, string name) where T : Control
 		{
 			return (T)top.Controls.Find(name, true).Single();

@@ -1,0 +1,62 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using Xunit;
+using TabGradient = NORSALIO.ColorTab.Gradient;
+
+namespace Tests
+{
+	public class GradientTests
+	{
+		static readonly Color Start = Color.FromArgb(200, 0, 100), End = Color.FromArgb(0, 200, 100);
+
+		/// <summary>Bands along a 20-pixel axis, read across the middle of a 10-pixel side.</summary>
+		[Theory]
+		[InlineData("Draw", true)]
+		[InlineData("Draw", false)]
+		[InlineData("Gradient", true)]
+		[InlineData("Gradient", false)]
+		[InlineData("ColorTab", true)]
+		[InlineData("ColorTab", false)]
+		[InlineData("Automatic", true)]
+		[InlineData("Automatic", false)]
+		public void BandsRunFromStartTowardsEndInEqualSteps(string painter, bool vertical)
+		{
+			var rect = vertical ? new Rectangle(0, 0, 10, 20) : new Rectangle(0, 0, 20, 10);
+			int direction = vertical ? 0 : 1;
+			var bmp = new Bitmap(rect.Width + 2, rect.Height + 2);
+			using (var g = Graphics.FromImage(bmp))
+			{
+				if (painter == "Draw")
+					NORSALIO.Draw.Gradient(g, rect, Start, End, direction, 0);
+				else if (painter == "Gradient")
+					NORSALIO.Gradient.Draw(g, rect, Start, End, direction, 0);
+				else if (painter == "ColorTab")
+					TabGradient.FillRectangle(g, rect, Start, End, direction);
+				else
+					TabGradient.FillRectangle(g, rect, Start, End, TabGradient.Style.Automatic);
+			}
+			var bands = Enumerable.Range(0, 20).Select(i => vertical ? bmp.GetPixel(5, i) : bmp.GetPixel(i, 5)).ToList();
+
+			// Each band moves a twentieth of the way: 10 per band, from 200 down and from 0 up.
+			for (int i = 0; i < 20; i++)
+			{
+				Assert.InRange(bands[i].R, 199 - 10 * i, 200 - 10 * i);
+				Assert.InRange(bands[i].G, 10 * i, 10 * i + 1);
+				Assert.Equal(100, bands[i].B);
+			}
+		}
+
+		[Fact]
+		public void TabGradientDrawsNothingInAnEmptyRectangle()
+		{
+			var bmp = new Bitmap(10, 10);
+			using (var g = Graphics.FromImage(bmp))
+			{
+				TabGradient.FillRectangle(g, new Rectangle(0, 0, 10, 0), Start, End, 0);
+				TabGradient.FillRectangle(g, new Rectangle(0, 0, 0, 10), Start, End, 1);
+			}
+			Assert.Equal(0, bmp.GetPixel(5, 0).ToArgb());
+		}
+	}
+}
