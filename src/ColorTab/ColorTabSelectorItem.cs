@@ -100,7 +100,7 @@ namespace NORSALIO.ColorTab
 	internal static class Gradient
 	{
 		/// <summary>
-		/// Gradient direction; Automatic runs the bands along the longer side of the rectangle
+		/// Gradient direction; Automatic runs the colours along the longer side of the rectangle
 		/// </summary>
 		internal enum Style { Vertical, Horizontal, Automatic }
 
