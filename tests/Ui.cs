@@ -48,8 +48,8 @@ namespace Tests
 		/// <summary>A key goes down and up at whichever control has the focus at that moment.</summary>
 		internal static void Key(Control top, Keys key)
 		{
-			Send(Focused(top), WM_KEYDOWN, (IntPtr)key, IntPtr.Zero);
-			Send(Focused(top), WM_KEYUP, (IntPtr)key, IntPtr.Zero);
+			KeyDown(Focused(top), key);
+			KeyUp(Focused(top), key);
 		}
 
 		internal static void KeyDown(Control c, Keys key) { Send(c, WM_KEYDOWN, (IntPtr)key, IntPtr.Zero); }
