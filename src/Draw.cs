@@ -26,6 +26,8 @@ namespace NORSALIO {
 		/// </summary>
 		private static void VerticalGradient(Graphics g, Rectangle r, Color start, Color end, int shape) {
 			int height = r.Height;
+			if(height == 0)
+				return;
 			int block  = r.Height / height;
 			float red   = start.R;
 			float rstep = (((float)end.R - (float)start.R)/height);
@@ -35,10 +37,11 @@ namespace NORSALIO {
 			float bstep = (((float)end.B - (float)start.B)/height);
 
 			for(int i = 0; i < r.Height; i += block) {
-				if(shape == 0)
-					g.FillRectangle(new SolidBrush(Color.FromArgb((int)red,(int)green,(int)blue)),block,i,r.Width,block);
-				else 
-					g.FillEllipse(new SolidBrush(Color.FromArgb((int)red,(int)green,(int)blue)),block,i,r.Width,block);
+				using(SolidBrush brush = new SolidBrush(Color.FromArgb((int)red,(int)green,(int)blue)))
+					if(shape == 0)
+						g.FillRectangle(brush,r.X,r.Y + i,r.Width,block);
+					else 
+						g.FillEllipse(brush,r.X,r.Y + i,r.Width,block);
 				// Each channel stops advancing once it reaches its end value. Drawn values
 				// therefore stay between start and end, within FromArgb's 0-255 range.
 				if((rstep > 0 && red < end.R) || (rstep < 0 && red > end.R))
@@ -54,6 +57,8 @@ namespace NORSALIO {
 			// Despite its name, this variable holds the width, so the steps are spread across
 			// columns.
 			int height = r.Width;
+			if(height == 0)
+				return;
 			int block  = r.Width / height;
 			float red   = start.R;
 			float rstep = (((float)end.R - (float)start.R)/height);
@@ -63,10 +68,11 @@ namespace NORSALIO {
 			float bstep = (((float)end.B - (float)start.B)/height);
 
 			for(int i = 0; i < r.Width; i += block) {
-				if(shape == 0)
-					g.FillRectangle(new SolidBrush(Color.FromArgb((int)red,(int)green,(int)blue)),i,0,block,r.Height);
-				else
-					g.FillEllipse(new SolidBrush(Color.FromArgb((int)red,(int)green,(int)blue)),i,0,block,r.Height);
+				using(SolidBrush brush = new SolidBrush(Color.FromArgb((int)red,(int)green,(int)blue)))
+					if(shape == 0)
+						g.FillRectangle(brush,r.X + i,r.Y,block,r.Height);
+					else
+						g.FillEllipse(brush,r.X + i,r.Y,block,r.Height);
 				if((rstep > 0 && red < end.R) || (rstep < 0 && red > end.R))
 					red += rstep;
 				if((gstep > 0 && green < end.G) || (gstep < 0 && green > end.G))
@@ -111,6 +117,8 @@ namespace NORSALIO {
 				g.DrawLine(backPen,rct.Right - 1, rct.Bottom - 2, rct.Right - 1, rct.Bottom - 1);
 				g.FillRectangle(borderBrush, rct.Right - 2 , rct.Bottom - 2 ,1 ,1);
 			}
+			backPen.Dispose();
+			borderBrush.Dispose();
 		}
 		#endregion Round Edge
 
@@ -126,6 +134,7 @@ namespace NORSALIO {
 			g.DrawLine(shadow,rct.Left,rct.Top + 1,rct.Left,rct.Bottom - 2);
 			g.DrawLine(shadow,rct.Left + 1,rct.Bottom - 1,rct.Right -2,rct.Bottom - 1);
 			g.DrawLine(shadow,rct.Right - 1,rct.Top+ 1, rct.Right - 1,rct.Bottom - 2);
+			shadow.Dispose();
 		}
 
 		#endregion
@@ -133,8 +142,8 @@ namespace NORSALIO {
 		#region Shape
 		
 		internal static void Diamond(Graphics g, Rectangle rct, Color color, bool showBorder, Color borderColor) {
-			int x = (rct.Right - rct.Left) / 2;
-			int y = (rct.Bottom - rct.Top) / 2;
+			int x = rct.Left + (rct.Right - rct.Left) / 2;
+			int y = rct.Top + (rct.Bottom - rct.Top) / 2;
 			Draw.DiamondAtPoint(g, new Point(x, y), new Size(rct.Width, rct.Height), color, showBorder, borderColor);
 		}
 
@@ -153,9 +162,11 @@ namespace NORSALIO {
 			ps[2] = new Point(point.X, bottom);
 			ps[3] = new Point(left, point.Y);
 			
-			g.FillPolygon(new SolidBrush(color), ps);
+			using(SolidBrush brush = new SolidBrush(color))
+				g.FillPolygon(brush, ps);
 			if(showBorder)
-				g.DrawPolygon(new Pen(borderColor), ps);
+				using(Pen pen = new Pen(borderColor))
+					g.DrawPolygon(pen, ps);
 		}
 
 		/// <summary>
@@ -192,7 +203,8 @@ namespace NORSALIO {
 					break;
 			}
 			
-			g.FillPolygon(new SolidBrush(color), ps);
+			using(SolidBrush brush = new SolidBrush(color))
+				g.FillPolygon(brush, ps);
 		}
 
 		/// <summary>
@@ -208,37 +220,43 @@ namespace NORSALIO {
 			ps[1] = new Point(left, bottom);
 			ps[2] = new Point(right, bottom);
 			
-			g.FillPolygon(new SolidBrush(color), ps);
+			using(SolidBrush brush = new SolidBrush(color))
+				g.FillPolygon(brush, ps);
 			if(showBorder)
-				g.DrawPolygon(new Pen(borderColor), ps);
+				using(Pen pen = new Pen(borderColor))
+					g.DrawPolygon(pen, ps);
 		}
 
 		internal static void Square(Graphics g, Rectangle rct, Color color, bool showBorder, Color borderColor) {
-			int x = (rct.Right - rct.Left) / 2;
-			int y = (rct.Bottom - rct.Top) / 2;
+			int x = rct.Left + (rct.Right - rct.Left) / 2;
+			int y = rct.Top + (rct.Bottom - rct.Top) / 2;
 			Draw.SquareAtPoint(g, new Point(x, y), new Size(rct.Width, rct.Height), color, showBorder, borderColor);
 		}
 
 		internal static void SquareAtPoint(Graphics g, Point point, Size size, Color color, bool showBorder, Color borderColor) {
 			Rectangle rct = new Rectangle(point.X - size.Width / 2, point.Y - size.Height / 2, size.Width, size.Height);
 			
-			g.FillRectangle(new SolidBrush(color), rct);
+			using(SolidBrush brush = new SolidBrush(color))
+				g.FillRectangle(brush, rct);
 			if(showBorder)
-				g.DrawRectangle(new Pen(borderColor), rct);
+				using(Pen pen = new Pen(borderColor))
+					g.DrawRectangle(pen, rct);
 		}
 
 		internal static void Circle(Graphics g, Rectangle rct, Color color, bool showBorder, Color borderColor) {
-			int x = (rct.Right - rct.Left) / 2;
-			int y = (rct.Bottom - rct.Top) / 2;
+			int x = rct.Left + (rct.Right - rct.Left) / 2;
+			int y = rct.Top + (rct.Bottom - rct.Top) / 2;
 			Draw.CircleAtPoint(g, new Point(x, y), new Size(rct.Width, rct.Height), color, showBorder, borderColor);
 		}
 
 		internal static void CircleAtPoint(Graphics g, Point point, Size size, Color color, bool showBorder, Color borderColor) {
 			Rectangle rct = new Rectangle(point.X - size.Width / 2, point.Y - size.Height / 2, size.Width, size.Height);
 			
-			g.FillEllipse(new SolidBrush(color), rct);
+			using(SolidBrush brush = new SolidBrush(color))
+				g.FillEllipse(brush, rct);
 			if(showBorder)
-				g.DrawEllipse(new Pen(borderColor), rct);
+				using(Pen pen = new Pen(borderColor))
+					g.DrawEllipse(pen, rct);
 		}
 
 		internal static void Arrow(Graphics g, Rectangle rct, Color color, int drawDirection) {
@@ -278,7 +296,8 @@ namespace NORSALIO {
 					break;
 			}
 
-			g.FillPolygon(new SolidBrush(color), ps);
+			using(SolidBrush brush = new SolidBrush(color))
+				g.FillPolygon(brush, ps);
 		}
 
 		#endregion

@@ -17,6 +17,7 @@ namespace NORSALIO {
 		
 		private static void DrawVertical(Graphics g, Rectangle r, Color start, Color end, int shape) {
 			int height = r.Height;
+			if(height == 0) return;
 			// For any nonzero height, step works out to 1, so one band is painted per pixel row.
 			int step = r.Height / height;
 			
@@ -30,10 +31,11 @@ namespace NORSALIO {
 			float bt = (float) (end.B - start.B) / height;
 			
 			for(int i = 0; i < r.Height; i+=step) {
-				if(shape == 0)
-					g.FillRectangle(new SolidBrush(Color.FromArgb((int) rb, (int) gb, (int) bb)), step, i, r.Width, step);
-				else
-					g.FillEllipse(new SolidBrush(Color.FromArgb((int) rb, (int) gb, (int) bb)), step, i, r.Width, step);
+				using(SolidBrush brush = new SolidBrush(Color.FromArgb((int) rb, (int) gb, (int) bb)))
+					if(shape == 0)
+						g.FillRectangle(brush, 0, i, r.Width, step);
+					else
+						g.FillEllipse(brush, 0, i, r.Width, step);
 				// A channel stops changing once it has reached or passed its end value.
 				if((rt > 0 && rb < end.R) || (rt < 0 && rb > end.R)) rb += rt;
 				if((gt > 0 && gb < end.G) || (gt < 0 && gb > end.G)) gb += gt;
@@ -43,6 +45,7 @@ namespace NORSALIO {
 		
 		private static void DrawHorizontal(Graphics g, Rectangle r, Color start, Color end, int shape) {
 			int width = r.Width;
+			if(width == 0) return;
 			// For any nonzero width, step works out to 1, so one band is painted per pixel column.
 			int step = r.Width / width;
 			
@@ -54,10 +57,11 @@ namespace NORSALIO {
 			float bt = (float) (end.B - start.B) / width;
 			
 			for(int i = 0; i < r.Width; i+=step) {
-				if(shape == 0)
-					g.FillRectangle(new SolidBrush(Color.FromArgb((int) rb, (int) gb, (int) bb)), i, 0, step, r.Height);
-				else
-					g.FillEllipse(new SolidBrush(Color.FromArgb((int) rb, (int) gb, (int) bb)), i, 0, step, r.Height);
+				using(SolidBrush brush = new SolidBrush(Color.FromArgb((int) rb, (int) gb, (int) bb)))
+					if(shape == 0)
+						g.FillRectangle(brush, i, 0, step, r.Height);
+					else
+						g.FillEllipse(brush, i, 0, step, r.Height);
 				if((rt > 0 && rb < end.R) || (rt < 0 && rb > end.R)) rb += rt;
 				if((gt > 0 && gb < end.G) || (gt < 0 && gb > end.G)) gb += gt;
 				if((bt > 0 && bb < end.B) || (bt < 0 && bb > end.B)) bb += bt;

@@ -11,13 +11,20 @@ namespace Tests
 		[Fact]
 		public void PaintsColourOrImageFaceAndThePressedLookOnMouseDown()
 		{
-			var button = new NORSALIO.ColorButton.ColorButton { BackColor = Color.Red, BackDownColor = Color.Blue };
+			var button = new NORSALIO.ColorButton.ColorButton { BackColor = Color.Red, BackDownColor = Color.Blue, Location = new Point(50, 40) };
 			using (var form = Ui.Show(button))
 			{
 				Assert.Equal(Color.Red.ToArgb(), Face(Ui.Paint(button)));
 				Ui.Press(button, 5, 5);
 				Assert.Equal(Color.Blue.ToArgb(), Face(Ui.Paint(button)));
 				Ui.Release(button, 5, 5);
+
+				// The gradient runs from BackDownColor at the top to BackColor at the bottom.
+				button.DrawGradient = true;
+				var gradient = Ui.Paint(button);
+				Color top = gradient.GetPixel(40, 2), bottom = gradient.GetPixel(40, 17);
+				Assert.True(top.B > 200 && top.R < 50 && bottom.R > 200 && bottom.B < 50);
+				button.DrawGradient = false;
 
 				button.ImageUp = Ui.Solid(Color.Lime, 8, 8);
 				button.ImageDown = Ui.Solid(Color.Yellow, 8, 8);

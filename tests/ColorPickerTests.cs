@@ -100,25 +100,48 @@ namespace Tests
 				Ui.Click(popup, Slot(1).X, Slot(1).Y);
 				Assert.False(popup.Visible);
 				Assert.Equal(Color.Blue.ToArgb(), picker.Color.ToArgb());
+
+				picker.AllowFullOpen = false;
+				Assert.Equal(58, Open(picker).Height);
 			}
 		}
 
-		[Fact]
-		public void AddFillsTheFirstEmptySlotThenTheNextAndOverwritesFromTheFirst()
+		/// <summary>A negative entry of expected stands for the colour of that addition: -1 the first.</summary>
+		[Theory]
+		[InlineData(new[] { 1, 2, 0, 0, 0 }, new[] { -4, 2, -1, -2, -3 })]
+		[InlineData(new[] { 1, 2, 3, 4, 5 }, new[] { -1, 2, 3, 4, 5 })]
+		public void AddFillsTheFirstEmptySlotThenTheNextAndOverwritesFromTheFirst(int[] slots, int[] expected)
 		{
 			var picker = new ColorPicker { Palette = ColorPalette.Office, Location = new Point(20, 30) };
 			using (var form = Ui.Show(picker))
 			{
-				picker.CustomColors = new[] { 1, 2, 0, 0, 0 };
+				picker.CustomColors = slots;
 				var popup = Open(picker);
 				Ui.Click(popup, Toggle.X, Toggle.Y);
 				var added = new List<int>();
-				for (int i = 0; i < 4; i++)
+				for (int i = 0; i < -expected.Min(); i++)
 				{
 					added.Add(PickFromChart(popup, 10 + 25 * i, 30).ToArgb());
 					Ui.Click(popup, AddButton.X, AddButton.Y);
 				}
-				Assert.Equal(new[] { added[3], 2, added[0], added[1], added[2] }, picker.CustomColors);
+				Assert.Equal(expected.Select(e => e < 0 ? added[-e - 1] : e), picker.CustomColors);
+			}
+		}
+
+		/// <summary>Only the cell under the mouse keeps the white frame; the top-left corner of cell (0, c) is (2 + 15c, 2).</summary>
+		[Fact]
+		public void DraggingOverTheGridMovesTheHighlight()
+		{
+			var picker = new ColorPicker { Palette = ColorPalette.Office, Location = new Point(20, 30) };
+			using (var form = Ui.Show(picker))
+			{
+				var popup = Open(picker);
+				Ui.Press(popup, Cell(0, 0).X, Cell(0, 0).Y);
+				Ui.Drag(popup, Cell(0, 1).X, Cell(0, 1).Y);
+				Ui.Drag(popup, Cell(0, 2).X, Cell(0, 2).Y);
+				var screen = Ui.Screen(popup);
+				Assert.Equal(new[] { Color.Black.ToArgb(), Color.Black.ToArgb(), Color.White.ToArgb() },
+					new[] { 2, 17, 32 }.Select(x => screen.GetPixel(x, 2).ToArgb()));
 			}
 		}
 
@@ -155,6 +178,7 @@ namespace Tests
 				Assert.Equal(36, popup.Height);
 				Ui.Click(popup, Toggle.X, 28);
 				Assert.Equal(103, popup.Height);
+				TenEntryPopup(true);
 				Ui.Click(popup, Toggle.X, 28);
 				Assert.Equal(36, popup.Height);
 			}

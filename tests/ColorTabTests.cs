@@ -105,6 +105,13 @@ namespace Tests
 				Assert.Equal(0, tab.SelectedIndex);
 				Ui.Click(tab, 50, 10);
 				Assert.Equal(1, tab.SelectedIndex);
+
+				// A style given to the control through the property drives it in the same way.
+				tab.ColorTabStyle = Tab(1).ColorTabStyle;
+				Application.DoEvents();
+				tab.ColorTabStyle.Height = 25;
+				Application.DoEvents();
+				Assert.Equal(26, Page(tab, 1).Top);
 			}
 		}
 
@@ -154,10 +161,29 @@ namespace Tests
 				Assert.DoesNotContain(Enumerable.Range(56, 6), x => at(x, 8).ToArgb() == Color.Red.ToArgb());
 			}
 		}
+
+		[Fact]
+		public void The3DSeparatorHalvesAbutWithSpacing()
+		{
+			var tab = Tab(3);
+			tab.ColorTabStyle.Spacing = 6;
+			tab.ColorTabSeparator.Style = ColorTabSeparatorStyle.Style3D;
+			tab.ColorTabSeparator.Width = 4;
+			tab.ColorTabSeparator.StartColor = Color.Red;
+			tab.ColorTabSeparator.EndColor = Color.Blue;
+			using (var form = Ui.Show(tab))
+			{
+				var strip = Ui.Paint(tab);
+				int red = Enumerable.Range(100, 60).First(x => strip.GetPixel(x, 10).ToArgb() == Color.Red.ToArgb());
+				Assert.Equal(new[] { Color.Red.ToArgb(), Color.Blue.ToArgb(), Color.Blue.ToArgb() },
+					new[] { red + 1, red + 2, red + 3 }.Select(x => strip.GetPixel(x, 10).ToArgb()));
+			}
+		}
 		[Fact]
 		public void TabImagesReplaceTabBackgroundsAndThePageImageIsCentred()
 		{
 			var tab = Tab(2);
+			tab.Location = new Point(10, 10);
 			Page(tab, 0).TabImageSelected = Ui.Solid(Color.Lime, 60, 20);
 			Page(tab, 1).TabImage = Ui.Solid(Color.Yellow, 60, 20);
 			Page(tab, 0).BackgroundImage = Ui.Solid(Color.Blue, 20, 20);
@@ -166,9 +192,21 @@ namespace Tests
 				var strip = Ui.Paint(tab);
 				Assert.Equal(Color.Lime.ToArgb(), strip.GetPixel(57, 2).ToArgb());
 				Assert.Equal(Color.Yellow.ToArgb(), strip.GetPixel(117, 2).ToArgb());
+				Assert.Equal(Color.Black.ToArgb(), strip.GetPixel(199, 100).ToArgb());
+				Assert.Equal(Color.Black.ToArgb(), strip.GetPixel(100, 199).ToArgb());
+
+				// The 196x177 page centres a 20x20 image at x 88 to 107.
 				var page = Ui.Paint(Page(tab, 0));
-				Assert.Equal(Color.Blue.ToArgb(), page.GetPixel(page.Width / 2, page.Height / 2).ToArgb());
-				Assert.NotEqual(Color.Blue.ToArgb(), page.GetPixel(page.Width / 2 - 20, page.Height / 2).ToArgb());
+				Func<int, int> at = x => page.GetPixel(x, 85).ToArgb();
+				Assert.Equal(new[] { false, true, true, false }, new[] { 87, 88, 107, 108 }.Select(x => at(x) == Color.Blue.ToArgb()));
+
+				// A wider image shows its middle: its red half ends at the page's centre.
+				var wide = Ui.Solid(Color.Blue, 300, 20);
+				using (var g = Graphics.FromImage(wide))
+					g.FillRectangle(Brushes.Red, 0, 0, 150, 20);
+				Page(tab, 0).BackgroundImage = wide;
+				page = Ui.Paint(Page(tab, 0));
+				Assert.Equal(new[] { Color.Red.ToArgb(), Color.Blue.ToArgb() }, new[] { at(97), at(98) });
 			}
 		}
 
@@ -209,6 +247,22 @@ namespace Tests
 				Assert.Equal(new Rectangle(98, 20, 100, 70), list.Bounds);
 				Ui.Click(list, 50, 60);
 				Assert.Equal(2, tab.SelectedIndex);
+				Assert.False(list.Visible);
+			}
+		}
+
+		[Fact]
+		public void SelectorGivenThroughThePropertySelectsAndHides()
+		{
+			var tab = Tab(3, ColorTabSelectorShowMode.Always);
+			tab.ColorTabSelector = Tab(1, ColorTabSelectorShowMode.Always).ColorTabSelector;
+			using (var form = Ui.Show(tab))
+			{
+				var list = tab.ColorTabSelector;
+				Ui.Click(tab, 186, 9);
+				Assert.True(list.Visible);
+				Ui.Click(list, 50, 44);
+				Assert.Equal(1, tab.SelectedIndex);
 				Assert.False(list.Visible);
 			}
 		}

@@ -47,16 +47,46 @@ namespace Tests
 			}
 		}
 
-		[Fact]
-		public void TabGradientDrawsNothingInAnEmptyRectangle()
+		[Theory]
+		[InlineData("Draw")]
+		[InlineData("Gradient")]
+		[InlineData("ColorTab")]
+		public void GradientsDrawNothingInAnEmptyRectangle(string painter)
 		{
 			var bmp = new Bitmap(10, 10);
 			using (var g = Graphics.FromImage(bmp))
-			{
-				TabGradient.FillRectangle(g, new Rectangle(0, 0, 10, 0), Start, End, 0);
-				TabGradient.FillRectangle(g, new Rectangle(0, 0, 0, 10), Start, End, 1);
-			}
+				for (int direction = 0; direction < 2; direction++)
+					Paint(painter, g, new Rectangle(0, 0, 10 * (1 - direction), 10 * direction), direction);
 			Assert.Equal(0, bmp.GetPixel(5, 0).ToArgb());
+		}
+
+		/// <summary>
+		/// Draw and ColorTab.Gradient fill the given 10x10 rectangle at (5,5); Gradient uses only
+		/// its size and fills from the origin.
+		/// </summary>
+		[Theory]
+		[InlineData("Draw", 0, 5)]
+		[InlineData("Draw", 1, 5)]
+		[InlineData("Gradient", 0, 0)]
+		[InlineData("ColorTab", 0, 5)]
+		public void GradientsFillExactlyTheirRectangle(string painter, int direction, int left)
+		{
+			var bmp = new Bitmap(20, 20);
+			using (var g = Graphics.FromImage(bmp))
+				Paint(painter, g, new Rectangle(5, 5, 10, 10), direction);
+			var filled = Enumerable.Range(0, 20).Where(x => bmp.GetPixel(x, left + 5).A != 0).ToList();
+			Assert.Equal(Enumerable.Range(left, 10), filled);
+			Assert.Equal(0, bmp.GetPixel(left + 5, left + 10).A);
+		}
+
+		static void Paint(string painter, Graphics g, Rectangle r, int direction)
+		{
+			if (painter == "Draw")
+				NORSALIO.Draw.Gradient(g, r, Start, End, direction, 0);
+			else if (painter == "Gradient")
+				NORSALIO.Gradient.Draw(g, r, Start, End, direction, 0);
+			else
+				TabGradient.FillRectangle(g, r, Start, End, direction);
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace Tests
 	/// </summary>
 	static class Ui
 	{
-		const int WM_KEYDOWN = 0x100, WM_KEYUP = 0x101, WM_LBUTTONDOWN = 0x201, WM_LBUTTONUP = 0x202;
+		const int WM_KEYDOWN = 0x100, WM_KEYUP = 0x101, WM_MOUSEMOVE = 0x200, WM_LBUTTONDOWN = 0x201, WM_LBUTTONUP = 0x202;
 		static readonly MethodInfo Proc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
 
 		internal static Form Show(params Control[] controls)
@@ -44,6 +44,7 @@ namespace Tests
 		internal static void Press(Control c, int x, int y) { Send(c, WM_LBUTTONDOWN, (IntPtr)1, (IntPtr)((y << 16) | x)); }
 		internal static void Release(Control c, int x, int y) { Send(c, WM_LBUTTONUP, IntPtr.Zero, (IntPtr)((y << 16) | x)); }
 		internal static void Click(Control c, int x, int y) { Press(c, x, y); Release(c, x, y); }
+		internal static void Drag(Control c, int x, int y) { Send(c, WM_MOUSEMOVE, (IntPtr)1, (IntPtr)((y << 16) | x)); }
 
 		/// <summary>A key goes down and up at whichever control has the focus at that moment.</summary>
 		internal static void Key(Control top, Keys key)

@@ -263,6 +263,9 @@ namespace NORSALIO.ColorButton
 		/// </summary>
 		private void CollectColors()
 		{
+			_Brush?.Dispose();
+			_TextBrush?.Dispose();
+			_Pen?.Dispose();
 			if(_State == State.Up)
 			{
 				_Brush = new SolidBrush(_BackColor);
@@ -276,7 +279,10 @@ namespace NORSALIO.ColorButton
 				_Pen = new Pen(_ForeDownColor);
 			}
 			if(Enabled == false)
+			{
+				_TextBrush.Dispose();
 				_TextBrush = new SolidBrush(_ForeColorDisabled);
+			}
 		}
 
 		private void DrawColorButton()
@@ -290,7 +296,7 @@ namespace NORSALIO.ColorButton
 					// state. Draw.Gradient treats direction 0 as vertical and shape 0 as rectangle
 					// strips.
 					if(_ShowGradient)
-						Draw.Gradient(_Graphics, Bounds, _BackDownColor, BackColor, (int)_GradientDirection, (int)_ButtonShape);
+						Draw.Gradient(_Graphics, ClientRectangle, _BackDownColor, BackColor, (int)_GradientDirection, (int)_ButtonShape);
 					else 
 						_Graphics.FillEllipse(_Brush, 0,0,Width-1,Height-1);
 					// The outline stops at Width-1/Height-1 so the right and bottom edges land on
@@ -302,7 +308,7 @@ namespace NORSALIO.ColorButton
 				
 				case ButtonShape.Rectangle:
 					if(_ShowGradient)
-						Draw.Gradient(_Graphics, Bounds, _BackDownColor, BackColor, (int)_GradientDirection, (int)_ButtonShape);
+						Draw.Gradient(_Graphics, ClientRectangle, _BackDownColor, BackColor, (int)_GradientDirection, (int)_ButtonShape);
 					else 
 						_Graphics.FillRectangle(_Brush, 0,0,Width,Height);
 					_Graphics.DrawRectangle(_Pen, 0,0,Width-1,Height-1);
@@ -340,6 +346,7 @@ namespace NORSALIO.ColorButton
 			// nor bitmap available, only clear
 			else 
 				_Graphics.Clear(this._BackDownColor);
+			imageAttributes.Dispose();
 			DrawStringToButton();
 			DrawIconToButton();
 		}
@@ -450,6 +457,7 @@ namespace NORSALIO.ColorButton
 					_Graphics.DrawImage(_Icon, destinationRectangle, sourceRectangle, 
 						GraphicsUnit.Pixel);
 				}
+				imageAttributes.Dispose();
 			}
 		}
 
@@ -459,6 +467,8 @@ namespace NORSALIO.ColorButton
 			// otherwise they are reused on every paint.
 			if(_OffScreenBitmap == null || _OffScreenBitmap.Width != Width || _OffScreenBitmap.Height != Height)
 			{
+				_Graphics?.Dispose();
+				_OffScreenBitmap?.Dispose();
 				_OffScreenBitmap = new Bitmap(Width, Height);
 				_Graphics = Graphics.FromImage(this._OffScreenBitmap);
 			}
@@ -467,6 +477,14 @@ namespace NORSALIO.ColorButton
 
 		protected override void Dispose( bool disposing )
 		{
+			if(disposing)
+			{
+				_Graphics?.Dispose();
+				_OffScreenBitmap?.Dispose();
+				_Brush?.Dispose();
+				_TextBrush?.Dispose();
+				_Pen?.Dispose();
+			}
 			base.Dispose (disposing);
 		}
 

@@ -291,6 +291,9 @@ namespace NORSALIO.ColorPicker
         /// </summary>
         private void CollectColors()
         {
+            m_brush?.Dispose();
+            m_textBrush?.Dispose();
+            m_pen?.Dispose();
             if (m_State == State.Up)
             {
                 m_brush = new SolidBrush(m_BackColor);
@@ -305,7 +308,10 @@ namespace NORSALIO.ColorPicker
             }
 
             if (!Enabled)
+            {
+                m_textBrush.Dispose();
                 m_textBrush = new SolidBrush(m_ForeColorDisabled);
+            }
         }
 
         private void DrawColorButton(Graphics g)
@@ -366,6 +372,7 @@ namespace NORSALIO.ColorPicker
             }
             else
                 g.Clear(m_BackDownColor);
+            attr.Dispose();
             DrawStringToButton(g);
             DrawIconToButton(g);
         }
@@ -467,6 +474,7 @@ namespace NORSALIO.ColorPicker
                 {
                     g.DrawImage(m_Icon, dst, src, GraphicsUnit.Pixel);
                 }
+                attr.Dispose();
             }
         }
 
@@ -476,6 +484,12 @@ namespace NORSALIO.ColorPicker
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                m_brush?.Dispose();
+                m_textBrush?.Dispose();
+                m_pen?.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -107,6 +107,8 @@ namespace NORSALIO.ColorPicker
 
         private void CreateNewColorPickerPopup()
         {
+            // The old popup is disposed, which also takes it off the form.
+            m_colorPickerPopup?.Dispose();
             switch (m_paletteEnumSelected)
             {
                 case ColorPalette.Office:

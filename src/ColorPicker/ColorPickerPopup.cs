@@ -25,9 +25,9 @@ namespace NORSALIO.ColorPicker
 
         internal System.Drawing.Color m_SelectedColor;
         /// <summary>
-        /// Static, so the open/closed state of the chart is shared by every popup instance.
+        /// Whether this popup's colour chart is open.
         /// </summary>
-        internal static bool m_BitmapIsDisplayed;
+        internal bool m_BitmapIsDisplayed;
         internal int m_numRows;
         internal bool m_captureMouse;
         internal bool m_AllowFullOpen;
@@ -146,9 +146,11 @@ namespace NORSALIO.ColorPicker
 
             for (int i = 0; i <= m_CurrentPalette.GetUpperBound(0); i++)
             {
-                m_graphics.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(
-                                        m_CurrentPalette[i, 0], m_CurrentPalette[i, 1], m_CurrentPalette[i, 2])), m_ColorBox_Rect);
-                m_graphics.DrawRectangle(new System.Drawing.Pen(m_BoxBdrColor), m_ColorBox_Rect);
+                using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(
+                                        m_CurrentPalette[i, 0], m_CurrentPalette[i, 1], m_CurrentPalette[i, 2])))
+                    m_graphics.FillRectangle(brush, m_ColorBox_Rect);
+                using (System.Drawing.Pen pen = new System.Drawing.Pen(m_BoxBdrColor))
+                    m_graphics.DrawRectangle(pen, m_ColorBox_Rect);
                 IncrementBoxPosition();
             }
 
@@ -160,10 +162,13 @@ namespace NORSALIO.ColorPicker
                     // An ARGB value of 0 marks an empty slot, so a fully transparent black colour
                     // is treated as empty.
                     if (m_CustomPalette[i] != 0)
-                        m_graphics.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(m_CustomPalette[i])), m_ColorBox_Rect);
+                        using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(m_CustomPalette[i])))
+                            m_graphics.FillRectangle(brush, m_ColorBox_Rect);
                     else
-                        m_graphics.FillRectangle(new System.Drawing.SolidBrush(m_BackColor), m_ColorBox_Rect);
-                    m_graphics.DrawRectangle(new System.Drawing.Pen(m_BoxBdrColor), m_ColorBox_Rect);
+                        using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(m_BackColor))
+                            m_graphics.FillRectangle(brush, m_ColorBox_Rect);
+                    using (System.Drawing.Pen pen = new System.Drawing.Pen(m_BoxBdrColor))
+                        m_graphics.DrawRectangle(pen, m_ColorBox_Rect);
                     // These slot rectangles are recorded only while painting. Hit tests in the
                     // mouse handlers depend on a paint having happened first.
                     m_CustomColorRect[i] = m_ColorBox_Rect;
@@ -177,7 +182,8 @@ namespace NORSALIO.ColorPicker
 
                 // Draw custom color view box (current color)
                 m_CustomColorViewBox = m_ColorBox_Rect;
-                m_graphics.DrawRectangle(new System.Drawing.Pen(m_BoxBdrColor), m_CustomColorViewBox);
+                using (System.Drawing.Pen pen = new System.Drawing.Pen(m_BoxBdrColor))
+                    m_graphics.DrawRectangle(pen, m_CustomColorViewBox);
 
                 // Draw open/close triangle
                 m_DropDownTriangle_Rect.X = m_BoxGrid_Rect.Width - m_DropDownTriangle_Rect.Width - m_boxMargin - 2;
@@ -195,13 +201,15 @@ namespace NORSALIO.ColorPicker
                 Assembly assem = Assembly.GetExecutingAssembly();
                 string[] s = assem.GetManifestResourceNames();
                 for (int i1 = 0; i1 <= s.GetUpperBound(0); i1++)
-                    if (s[i1].IndexOf("palette") > 0) m_ColorBitmap = new Bitmap(assem.GetManifestResourceStream(s[i1]));
+                    if (s[i1].IndexOf("palette") > 0) { m_ColorBitmap?.Dispose(); m_ColorBitmap = new Bitmap(assem.GetManifestResourceStream(s[i1])); }
                 m_graphics.DrawImage(m_ColorBitmap, m_ColorImage_Dest_Rect, m_ColorImage_Rect, GraphicsUnit.Pixel);
-                m_graphics.DrawRectangle(new System.Drawing.Pen(m_BoxBdrColor), m_ColorImage_Dest_Rect);
+                using (System.Drawing.Pen pen = new System.Drawing.Pen(m_BoxBdrColor))
+                    m_graphics.DrawRectangle(pen, m_ColorImage_Dest_Rect);
             }
 
             //Draw Border
-            m_graphics.DrawRectangle(new System.Drawing.Pen(m_BdrColor), 0, 0, Width - 1, Height - 1);
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(m_BdrColor))
+                m_graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
 
             //Flush offscreen image to screen
             e.Graphics.DrawImage(m_bmp, 0, 0);
@@ -247,7 +255,8 @@ namespace NORSALIO.ColorPicker
                 // flip on the line that follows.
                 if (m_DropDownTriangle_Rect.Contains(e.X, e.Y))
                 {
-                    graphicsObject.DrawRectangle(new System.Drawing.Pen(m_BoxBdrColor), m_PrevHoverSel);
+                    using (System.Drawing.Pen pen = new System.Drawing.Pen(m_BoxBdrColor))
+                        graphicsObject.DrawRectangle(pen, m_PrevHoverSel);
                     System.Drawing.Color lineColor;
                     if (m_BitmapIsDisplayed == false)
                     {
@@ -265,7 +274,8 @@ namespace NORSALIO.ColorPicker
                     m_BitmapIsDisplayed = (m_BitmapIsDisplayed == true ? false : true);
                     // Opening paints over the bottom border line at the closed height with the
                     // back colour. Closing redraws that line as the border.
-                    graphicsObject.DrawLine(new System.Drawing.Pen(lineColor), 1, m_ClosedHeight - 1, Width - 2, m_ClosedHeight - 1);
+                    using (System.Drawing.Pen pen = new System.Drawing.Pen(lineColor))
+                        graphicsObject.DrawLine(pen, 1, m_ClosedHeight - 1, Width - 2, m_ClosedHeight - 1);
                 }
 
                 if (m_CustomColorViewBox.Contains(e.X, e.Y))
@@ -279,6 +289,9 @@ namespace NORSALIO.ColorPicker
                 // written.
                 if (m_AddToCustomColors_Rect.Contains(e.X, e.Y))
                 {
+                    // With no empty slot left, the first addition overwrites from the first slot.
+                    if (m_NextCustomColorBox == (-1) && Array.IndexOf(m_CustomPalette, 0) < 0)
+                        m_NextCustomColorBox = 0;
                     if (m_NextCustomColorBox == (-1))
                     {
                         // Fill rectangle with the first empty rectangle in the range
@@ -288,7 +301,8 @@ namespace NORSALIO.ColorPicker
                                 m_CustomPalette[i] = m_CustomColor.ToArgb();
                                 // The fill is inset by one pixel so the slot's border stays
                                 // visible.
-                                graphicsObject.FillRectangle(new System.Drawing.SolidBrush(m_CustomColor), ReduceRectangleSize(m_CustomColorRect[i]));
+                                using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(m_CustomColor))
+                                    graphicsObject.FillRectangle(brush, ReduceRectangleSize(m_CustomColorRect[i]));
                                 m_NextCustomColorBox = (i + 1);
                                 break;
                             }
@@ -297,7 +311,8 @@ namespace NORSALIO.ColorPicker
                     {
                         // Fill rectangle with the next increment
                         m_CustomPalette[m_NextCustomColorBox] = m_CustomColor.ToArgb();
-                        graphicsObject.FillRectangle(new System.Drawing.SolidBrush(m_CustomColor), ReduceRectangleSize(m_CustomColorRect[m_NextCustomColorBox]));
+                        using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(m_CustomColor))
+                            graphicsObject.FillRectangle(brush, ReduceRectangleSize(m_CustomColorRect[m_NextCustomColorBox]));
                         m_NextCustomColorBox = m_NextCustomColorBox + 1;
                     }
                     // After slot 4 is written the index wraps to 0, so later additions overwrite
@@ -321,6 +336,13 @@ namespace NORSALIO.ColorPicker
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                m_graphics?.Dispose();
+                m_bmp?.Dispose();
+                m_ColorBitmap?.Dispose();
+                m_HoverSelPen.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -398,9 +420,10 @@ namespace NORSALIO.ColorPicker
         {
             System.Drawing.Graphics graphicsObject;
             graphicsObject = CreateGraphics();
-            // Restores the previous highlight to the normal box border before a new highlight is
+            // Restores the highlight drawn last to the normal box border before a new highlight is
             // drawn.
-            graphicsObject.DrawRectangle(new Pen(m_BoxBdrColor), m_PrevHoverSel);
+            using (Pen pen = new Pen(m_BoxBdrColor))
+                graphicsObject.DrawRectangle(pen, m_CurrentHoverSel);
 
             //Update hover selection graphic
             if (m_BoxGrid_Rect.Contains(e.X, e.Y))
@@ -424,7 +447,8 @@ namespace NORSALIO.ColorPicker
                     // the add button.
                     m_CustomColor = m_SelectedColor;
 
-                    graphicsObject.FillRectangle(new System.Drawing.SolidBrush(m_SelectedColor), ReduceRectangleSize(m_CustomColorViewBox));
+                    using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(m_SelectedColor))
+                        graphicsObject.FillRectangle(brush, ReduceRectangleSize(m_CustomColorViewBox));
                 }
 
                 // Update custom color (view) box
@@ -474,7 +498,7 @@ namespace NORSALIO.ColorPicker
 
             if (m_cellIndex > m_CurrentPalette.GetUpperBound(0))
             {
-                m_currentCol = (int)Math.IEEERemainder((double)m_CurrentPalette.GetUpperBound(0), (double)8);
+                m_currentCol = m_CurrentPalette.GetUpperBound(0) % m_numCols;
                 m_currentRow = m_numRows - 1;
                 m_cellIndex = m_CurrentPalette.GetUpperBound(0);
             }
@@ -494,6 +518,8 @@ namespace NORSALIO.ColorPicker
             // chart opens or closes.
             if (m_bmp == null || m_bmp.Width != this.Width || m_bmp.Height != this.Height)
             {
+                m_graphics?.Dispose();
+                m_bmp?.Dispose();
                 m_bmp = new Bitmap(Width, Height);
                 m_graphics = System.Drawing.Graphics.FromImage(m_bmp);
             }
@@ -530,8 +556,9 @@ namespace NORSALIO.ColorPicker
             }
             // The rectangle is cleared to the back colour first, so redrawing a triangle in a new
             // direction leaves no trace of the old one.
-            graphicsObject.FillRectangle(new System.Drawing.SolidBrush(m_BackColor), rectangle);
-            graphicsObject.FillPolygon(new System.Drawing.SolidBrush(System.Drawing.Color.Black), points);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(m_BackColor))
+                graphicsObject.FillRectangle(brush, rectangle);
+            graphicsObject.FillPolygon(System.Drawing.Brushes.Black, points);
         }
 
         private void DrawArrow(System.Drawing.Graphics graphicsObject, System.Drawing.Rectangle rectangle, int drawDirection)
@@ -556,8 +583,9 @@ namespace NORSALIO.ColorPicker
                 case 4:
                     break;
             }
-            graphicsObject.FillRectangle(new System.Drawing.SolidBrush(m_BackColor), rectangle);
-            graphicsObject.FillPolygon(new System.Drawing.SolidBrush(System.Drawing.Color.Black), points);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(m_BackColor))
+                graphicsObject.FillRectangle(brush, rectangle);
+            graphicsObject.FillPolygon(System.Drawing.Brushes.Black, points);
         }
 
         #endregion

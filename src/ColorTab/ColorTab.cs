@@ -119,7 +119,13 @@ namespace NORSALIO.ColorTab
 		public ColorTabStyle ColorTabStyle
 		{
 			get { return this._TabStyle; }
-			set { this._TabStyle = value; this.InvalidateTabs();}
+			set
+			{
+				this._TabStyle = value;
+				_TabStyle.ColorTabStyleChanged +=new EventHandler(this.ColorTabStyleChanged);
+				_TabStyle.ColorTabStripStyleChanged +=new EventHandler(this.ColorTabStripStyleChanged);
+				this.InvalidateTabs();
+			}
 		}
 
 		private ColorTabSeparator _ColorTabSeparator = new ColorTabSeparator();
@@ -133,7 +139,15 @@ namespace NORSALIO.ColorTab
 		public ColorTabSelector ColorTabSelector
 		{
 			get { return _ColorTabSelector; }
-			set { _ColorTabSelector = value; InvalidateTabs(); }
+			set
+			{
+				_ColorTabSelector = value;
+				_ColorTabSelector.Visible = false;
+				_ColorTabSelector.Click +=new EventHandler(TabSelectorList_Click);
+				_ColorTabSelector.LostFocus +=new EventHandler(TabSelectorList_LostFocus);
+				_ColorTabSelector.Changed +=new EventHandler(TabSelector_Changed);
+				InvalidateTabs();
+			}
 		}
 
 		#endregion	
@@ -152,8 +166,8 @@ namespace NORSALIO.ColorTab
 		#region Constructors
 
 		/// <summary>
-		/// The selector, separator and style report their changes through the handlers wired here,
-		/// so replacing them through the property setters leaves the new objects unwired.
+		/// The selector and style report their changes through the handlers wired here and in
+		/// their property setters.
 		/// </summary>
 		public ColorTab()
 		{
@@ -251,7 +265,7 @@ namespace NORSALIO.ColorTab
 
 		/// <summary>
 		/// Counts the rows needed if the tabs wrapped at the control width. When a tab overflows,
-		/// q-- measures it again on a fresh row, so a single tab wider than Width loops forever.
+		/// q-- measures it again on a fresh row; a single tab wider than Width keeps a row alone.
 		/// </summary>
 		private int NumberOfTabRows()
 		{
@@ -271,7 +285,7 @@ namespace NORSALIO.ColorTab
 
 				tabsWidth += (int)sz.Width;
 
-				if (tabsWidth > Width)
+				if (tabsWidth > Width && tabsWidth > (int)sz.Width)
 				{
 					tabsWidth = 0;
 					i++;
@@ -383,17 +397,18 @@ namespace NORSALIO.ColorTab
 			if(tabPage.Icon != null)
 				DrawTabIcon(iconArea, tabPage.Icon, true);
 
-			// A new SolidBrush is created on every draw call.
 			if (tabPage.IsSelected)
-				_Graphics.DrawString(tabPage.TabText, 
-					_TabStyle.FontSelected, 
-					new SolidBrush(_TabStyle.ForeColorSelected), 
-					textArea);
+				using (SolidBrush brush = new SolidBrush(_TabStyle.ForeColorSelected))
+					_Graphics.DrawString(tabPage.TabText, 
+						_TabStyle.FontSelected, 
+						brush, 
+						textArea);
 			else
-				_Graphics.DrawString(tabPage.TabText, 
-					_TabStyle.Font, 
-					new SolidBrush(_TabStyle.ForeColor), 
-					textArea);
+				using (SolidBrush brush = new SolidBrush(_TabStyle.ForeColor))
+					_Graphics.DrawString(tabPage.TabText, 
+						_TabStyle.Font, 
+						brush, 
+						textArea);
 		}
 
 		private void DrawSelectedTabBackground(Rectangle r)
@@ -407,7 +422,8 @@ namespace NORSALIO.ColorTab
 					Gradient.FillRectangle(_Graphics, r, _TabStyle.GradientEndColorSelected, _TabStyle.GradientStartColorSelected, 0);
 			}
 			else
-				_Graphics.FillRectangle(new SolidBrush(_TabStyle.BackColorSelected), r);
+				using (SolidBrush brush = new SolidBrush(_TabStyle.BackColorSelected))
+					_Graphics.FillRectangle(brush, r);
 		}
 
 		private void DrawNonSelectedTabBackground(Rectangle r)
@@ -421,36 +437,39 @@ namespace NORSALIO.ColorTab
 					Gradient.FillRectangle(_Graphics, r, _TabStyle.GradientEndColor, _TabStyle.GradientStartColor, 0);
 			}
 			else
-				_Graphics.FillRectangle(new SolidBrush(_TabStyle.BackColor), r);
+				using (SolidBrush brush = new SolidBrush(_TabStyle.BackColor))
+					_Graphics.FillRectangle(brush, r);
 		}
 
 		private void DrawTabBorder(Rectangle r, ColorTabPage ctp)
 		{
-			SolidBrush blackPen	= new SolidBrush(_TabStyle.BorderColor);
-			// The border is 2 pixels thick while the page has focus with HotTrack on, and 1 pixel
-			// otherwise.
-			int wid = (ctp.Focused && _TabStyle.HotTrack) ? 2 : 1;
-			if (this.ColorTabPosition == ColorTabPosition.Top)
+			using (SolidBrush blackPen	= new SolidBrush(_TabStyle.BorderColor))
 			{
-				_Graphics.FillRectangle(blackPen, r.Left, r.Top, wid, r.Height);
-				_Graphics.FillRectangle(blackPen, r.Right - wid, r.Top, wid, r.Height);
-				_Graphics.FillRectangle(blackPen, r.Left, r.Top, r.Width, wid);
-				// Only the selected tab gets the baseline lines out to both control edges.
-				if (! ctp.IsSelected)
-					return;
+				// The border is 2 pixels thick while the page has focus with HotTrack on, and 1 pixel
+				// otherwise.
+				int wid = (ctp.Focused && _TabStyle.HotTrack) ? 2 : 1;
+				if (this.ColorTabPosition == ColorTabPosition.Top)
+				{
+					_Graphics.FillRectangle(blackPen, r.Left, r.Top, wid, r.Height);
+					_Graphics.FillRectangle(blackPen, r.Right - wid, r.Top, wid, r.Height);
+					_Graphics.FillRectangle(blackPen, r.Left, r.Top, r.Width, wid);
+					// Only the selected tab gets the baseline lines out to both control edges.
+					if (! ctp.IsSelected)
+						return;
 									  
-				_Graphics.FillRectangle(blackPen, r.Top, r.Height - 1, r.Left, 1 );
-				_Graphics.FillRectangle(blackPen, r.Right, r.Height - 1, Width - r.Right, 1 );
-			}
-			else
-			{
-				_Graphics.FillRectangle(blackPen, r.Left, r.Top, wid, r.Height - 0);
-				_Graphics.FillRectangle(blackPen, r.Right - wid, r.Top, wid, r.Height - 0);
-				_Graphics.FillRectangle(blackPen, r.Left, r.Bottom - wid, r.Width, wid);
-				if (ctp.IsSelected)
-				{	
-					_Graphics.FillRectangle(blackPen, 0, r.Top, r.Left, 1 );
-					_Graphics.FillRectangle(blackPen, r.Right, r.Top, Width - r.Right, 1 );
+					_Graphics.FillRectangle(blackPen, r.Top, r.Height - 1, r.Left, 1 );
+					_Graphics.FillRectangle(blackPen, r.Right, r.Height - 1, Width - r.Right, 1 );
+				}
+				else
+				{
+					_Graphics.FillRectangle(blackPen, r.Left, r.Top, wid, r.Height - 0);
+					_Graphics.FillRectangle(blackPen, r.Right - wid, r.Top, wid, r.Height - 0);
+					_Graphics.FillRectangle(blackPen, r.Left, r.Bottom - wid, r.Width, wid);
+					if (ctp.IsSelected)
+					{	
+						_Graphics.FillRectangle(blackPen, 0, r.Top, r.Left, 1 );
+						_Graphics.FillRectangle(blackPen, r.Right, r.Top, Width - r.Right, 1 );
+					}
 				}
 			}
 		}
@@ -528,17 +547,18 @@ namespace NORSALIO.ColorTab
 			if (!_TabStyle.ShowBorder)
 				return;
 
+			using (Pen pen = new Pen(_TabStyle.BorderColor))
 			switch (this.ColorTabPosition)
 			{
 				case ColorTabPosition.Top:
-					g.DrawLine(new Pen(_TabStyle.BorderColor), 0, _ScaleTabHeight, 0, Bottom-1);
-					g.DrawLine(new Pen(_TabStyle.BorderColor), 0, Bottom-1, Right-1, Bottom-1);
-					g.DrawLine(new Pen(_TabStyle.BorderColor), Right-1, Bottom-1, Right-1, _ScaleTabHeight);
+					g.DrawLine(pen, 0, _ScaleTabHeight, 0, Height-1);
+					g.DrawLine(pen, 0, Height-1, Width-1, Height-1);
+					g.DrawLine(pen, Width-1, Height-1, Width-1, _ScaleTabHeight);
 					break;
 				case ColorTabPosition.Bottom:
-					g.DrawLine(new Pen(_TabStyle.BorderColor), 0, 0, 0, Bottom - _ScaleTabHeight);
-					g.DrawLine(new Pen(_TabStyle.BorderColor), 0, 0, Right-1, 0);
-					g.DrawLine(new Pen(_TabStyle.BorderColor), Right-1, 0, Right-1, Bottom - _ScaleTabHeight);
+					g.DrawLine(pen, 0, 0, 0, Height - _ScaleTabHeight);
+					g.DrawLine(pen, 0, 0, Width-1, 0);
+					g.DrawLine(pen, Width-1, 0, Width-1, Height - _ScaleTabHeight);
 					break;
 			}
 		}
@@ -569,6 +589,7 @@ namespace NORSALIO.ColorTab
 					new Rectangle(0, 0, bmp.Width, bmp.Height),
 					GraphicsUnit.Pixel);
 			}
+			ia.Dispose();
 		}
 
 		/// Draw Bitmaps
@@ -581,6 +602,7 @@ namespace NORSALIO.ColorTab
 				ia.SetColorKey(bmp.GetPixel(0,0),bmp.GetPixel(0,0));
 				
 			_Graphics.DrawImage(bmp,destRect, 0,0, bmp.Width, bmp.Height,GraphicsUnit.Pixel, ia);
+			ia.Dispose();
 		}
 
 		private void DrawTabSelectorButton(int y)
@@ -760,6 +782,8 @@ namespace NORSALIO.ColorTab
 			// strip height changes.
 			if (_OffScreenBitmap == null || _OffScreenBitmap.Width != Width || _OffScreenBitmap.Height != _ScaleTabHeight)
 			{
+				_Graphics?.Dispose();
+				_OffScreenBitmap?.Dispose();
 				_OffScreenBitmap = new Bitmap(Width, _ScaleTabHeight);
 				_Graphics        = Graphics.FromImage(_OffScreenBitmap);
 			}
@@ -767,6 +791,16 @@ namespace NORSALIO.ColorTab
 		
 		#endregion
 		#region Overridden Methods
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				_Graphics?.Dispose();
+				_OffScreenBitmap?.Dispose();
+			}
+			base.Dispose(disposing);
+		}
 
 		protected override void OnResize(EventArgs e)
 		{
@@ -886,14 +920,18 @@ namespace NORSALIO.ColorTab
 
 			if (this.ColorTabPosition == ColorTabPosition.Top)
 				if (_TabStyle.ShowGradient)
-					e.Graphics.FillRectangle(new SolidBrush(_TabStyle.GradientEndColorSelected), 0, _ScaleTabHeight, Width, Height - _ScaleTabHeight);
+					using (SolidBrush brush = new SolidBrush(_TabStyle.GradientEndColorSelected))
+						e.Graphics.FillRectangle(brush, 0, _ScaleTabHeight, Width, Height - _ScaleTabHeight);
 				else
-					e.Graphics.FillRectangle(new SolidBrush(_TabStyle.BackColorSelected), 0, _ScaleTabHeight, Width, Height - _ScaleTabHeight);
+					using (SolidBrush brush = new SolidBrush(_TabStyle.BackColorSelected))
+						e.Graphics.FillRectangle(brush, 0, _ScaleTabHeight, Width, Height - _ScaleTabHeight);
 			else
 				if (_TabStyle.ShowGradient)
-					e.Graphics.FillRectangle(new SolidBrush(_TabStyle.GradientEndColorSelected), 0, 0, Width, Height - _ScaleTabHeight);
+					using (SolidBrush brush = new SolidBrush(_TabStyle.GradientEndColorSelected))
+						e.Graphics.FillRectangle(brush, 0, 0, Width, Height - _ScaleTabHeight);
 				else
-					e.Graphics.FillRectangle(new SolidBrush(_TabStyle.BackColorSelected), 0, 0, Width, Height - _ScaleTabHeight);
+					using (SolidBrush brush = new SolidBrush(_TabStyle.BackColorSelected))
+						e.Graphics.FillRectangle(brush, 0, 0, Width, Height - _ScaleTabHeight);
 			DrawSeparators();
 			DrawTabPageBorder(e.Graphics);
 			// The selector button is shown when set to Always, or when set to any mode other than

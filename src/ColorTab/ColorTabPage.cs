@@ -114,7 +114,7 @@ namespace NORSALIO.ColorTab
 
             // Drawn after the normal background so the image lies over the BackColor fill.
             if (_BackgroundImage != null)
-                Draw.CenteredImage(_BackgroundImage, Bounds, e.Graphics);
+                Draw.CenteredImage(_BackgroundImage, ClientRectangle, e.Graphics);
         }
         /// <summary>
         /// Left and Right reach OnKeyUp instead of moving the focus.

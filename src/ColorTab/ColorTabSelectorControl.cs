@@ -29,7 +29,7 @@ namespace NORSALIO.ColorTab
 		/// <summary>
 		/// -1 means no row is selected; HitTest returns -1 for header or empty-space clicks.
 		/// </summary>
-		private int _SelectedRow;
+		private int _SelectedRow = -1;
 		private IList _ColorTabList;
 		private DataTable _DataSource;
 		private Color _BorderColor = Color.Black;
@@ -336,6 +336,8 @@ namespace NORSALIO.ColorTab
 			if (((DataSource.Rows.Count + 1) * this._RowHeight) <= Height)
 			{
 				this._ScrollBar.Visible = false;
+				this._ScrollBar.Value = 0;
+				this._SelectedRow = -1;
 				return;
 			}
 			this._ScrollBar.Visible = true;
@@ -345,8 +347,7 @@ namespace NORSALIO.ColorTab
 			this._ScrollBar.LargeChange = 1;
 			this._ScrollBar.Maximum = this.RowCount-1;
 
-			// Selection is reset only when the scrollbar is shown; the early return above leaves
-			// it unchanged.
+			// Selection is reset with or without the scrollbar.
 			this._SelectedRow = -1;
 		}
 	
@@ -424,8 +425,9 @@ namespace NORSALIO.ColorTab
 			}
 			// Width-1 and Height-1 because DrawRectangle covers one more pixel than the size,
 			// which keeps the frame inside the control.
-			e.Graphics.DrawRectangle(new Pen(this._BorderColor),
-				new Rectangle(0 , 0,  this.Width - 1, this.Height - 1));
+			using (Pen pen = new Pen(this._BorderColor))
+				e.Graphics.DrawRectangle(pen,
+					new Rectangle(0 , 0,  this.Width - 1, this.Height - 1));
 		}
 	
 		/// <summary>
@@ -445,18 +447,21 @@ namespace NORSALIO.ColorTab
 				if (this._ShowGradient)
 					Gradient.FillRectangle(e.Graphics, r , this._GradientStartColor, this._GradientEndColor,1);
 				else
-					e.Graphics.FillRectangle(new SolidBrush(_HeaderBackColor), r);
+					using (SolidBrush brush = new SolidBrush(_HeaderBackColor))
+						e.Graphics.FillRectangle(brush, r);
 				
 				// Draw caption centered
-				StringTools.DrawCenteredText(
-					o.HeaderText ,
-					new SolidBrush(this.HeaderForeColor), 
-					this.HeaderFont , 
-					e.Graphics,
-					r);
+				using (SolidBrush brush = new SolidBrush(this.HeaderForeColor))
+					StringTools.DrawCenteredText(
+						o.HeaderText ,
+						brush, 
+						this.HeaderFont , 
+						e.Graphics,
+						r);
 				
 				// Draw column border
-				e.Graphics.DrawRectangle(new Pen(_BorderColor),r);
+				using (Pen pen = new Pen(_BorderColor))
+					e.Graphics.DrawRectangle(pen,r);
 			}
 		}
 	
@@ -503,11 +508,13 @@ namespace NORSALIO.ColorTab
 					{
 						r = new Rectangle(0,yCurrent , Width   , _RowHeight);
 					}
-					e.Graphics.DrawRectangle(new Pen(this.BorderColorSelected), r);
+					using (Pen pen = new Pen(this.BorderColorSelected))
+						e.Graphics.DrawRectangle(pen, r);
 
 				}
 				else
-					e.Graphics.FillRectangle(new SolidBrush(this.RowSeparatorColor), 0, yCurrent + this._RowHeight - 1, Width, 1);
+					using (SolidBrush brush = new SolidBrush(this.RowSeparatorColor))
+						e.Graphics.FillRectangle(brush, 0, yCurrent + this._RowHeight - 1, Width, 1);
 
 				yCurrent = yCurrent + this._RowHeight;
 				// Stops once the next row would start past the bottom border; the area below the
@@ -517,7 +524,7 @@ namespace NORSALIO.ColorTab
 			}
 
 			// Draw empty space after rows
-			e.Graphics.FillRectangle(new SolidBrush(SystemColors.ControlDark), new Rectangle(0, yCurrent, Width, this.Height - yCurrent));
+			e.Graphics.FillRectangle(SystemBrushes.ControlDark, new Rectangle(0, yCurrent, Width, this.Height - yCurrent));
 		}
 
 		/// <summary>
@@ -590,11 +597,13 @@ namespace NORSALIO.ColorTab
 			if (this._ShowGradient)
 				Gradient.FillRectangle(g, r , this.GradientStartColor, this.GradientEndColor,0);
 			else
-				g.FillRectangle(new SolidBrush(this.BackColor), r);
+				using (SolidBrush brush = new SolidBrush(this.BackColor))
+					g.FillRectangle(brush, r);
 			
 			// Draw border
 			if (this._ShowBorder)
-				g.DrawRectangle(new Pen(this.BorderColor), r);
+				using (Pen pen = new Pen(this.BorderColor))
+					g.DrawRectangle(pen, r);
 			
 			// Margin is a fifth of the width on every side, e.g. a 20 px button draws its triangle
 			// in a 12 px square.
@@ -620,11 +629,13 @@ namespace NORSALIO.ColorTab
 			if (this._ShowGradient)
 				Gradient.FillRectangle(g, r , this.GradientStartColor, this.GradientEndColor,0);
 			else
-				g.FillRectangle(new SolidBrush(this.BackColor), r);
+				using (SolidBrush brush = new SolidBrush(this.BackColor))
+					g.FillRectangle(brush, r);
 			
 			// Draw border
 			if (this._ShowBorder)
-				g.DrawRectangle(new Pen(this.BorderColor), r);
+				using (Pen pen = new Pen(this.BorderColor))
+					g.DrawRectangle(pen, r);
 			
 			int m = r.Width / 5;
 			r.Inflate(-m, -m);
@@ -688,10 +699,8 @@ namespace NORSALIO.ColorTab
 		internal static void Diamond(Graphics g, Rectangle rct, Color color, bool showBorder, Color borderColor)
 		{
 			// Calc center
-			int x = (int)((rct.Right - rct.Left) / 2);
-			// This is half the size, not the centre in parent coordinates; a rectangle not at the
-			// origin is drawn offset towards the origin.
-			int y = (int)((rct.Bottom - rct.Top) / 2);
+			int x = rct.Left + (int)((rct.Right - rct.Left) / 2);
+			int y = rct.Top + (int)((rct.Bottom - rct.Top) / 2);
 
 			// The shape spans the whole rectangle size around that point.
 			DiamondAtPoint(g, new Point(x,y), new Size(rct.Width, rct.Height), color,showBorder, borderColor);
@@ -721,9 +730,11 @@ namespace NORSALIO.ColorTab
 			points[2] = new Point(point.X, b);
 			points[3] = new Point(l, point.Y);
 
-			g.FillPolygon(new SolidBrush(color), points);
+			using (SolidBrush brush = new SolidBrush(color))
+				g.FillPolygon(brush, points);
 			if (showBorder)
-				g.DrawPolygon(new Pen(borderColor),points);
+				using (Pen pen = new Pen(borderColor))
+					g.DrawPolygon(pen,points);
 		}
 
 		/// <summary>
@@ -737,9 +748,8 @@ namespace NORSALIO.ColorTab
 		internal static void Square(Graphics g, Rectangle rct, Color color, bool showBorder, Color borderColor)
 		{
 			// Calc center
-			int x = (int)((rct.Right - rct.Left) / 2);
-			// Same as Diamond: half the size, not offset by the rectangle position.
-			int y = (int)((rct.Bottom - rct.Top) / 2);
+			int x = rct.Left + (int)((rct.Right - rct.Left) / 2);
+			int y = rct.Top + (int)((rct.Bottom - rct.Top) / 2);
 			
 			SquareAtPoint(g, new Point(x, y), new Size(rct.Width, rct.Height), color, showBorder, borderColor);
 		}
@@ -756,9 +766,11 @@ namespace NORSALIO.ColorTab
 		internal static void SquareAtPoint(Graphics g, Point point, Size size, Color color, bool showBorder, Color borderColor)
 		{
 			Rectangle r = new Rectangle(point.X - size.Width / 2, point.Y - size.Height / 2,  size.Width, size.Height);
-			g.FillRectangle(new SolidBrush(color), r);
+			using (SolidBrush brush = new SolidBrush(color))
+				g.FillRectangle(brush, r);
 			if (showBorder)
-				g.DrawRectangle(new Pen(borderColor), r);
+				using (Pen pen = new Pen(borderColor))
+					g.DrawRectangle(pen, r);
 		}
 
 		/// <summary>
@@ -772,9 +784,8 @@ namespace NORSALIO.ColorTab
 		internal static void Circle(Graphics g, Rectangle rct, Color color, bool showBorder, Color borderColor)
 		{
 			// Calc center
-			int x = (int)((rct.Right - rct.Left) / 2);
-			// Same as Diamond: half the size, not offset by the rectangle position.
-			int y = (int)((rct.Bottom - rct.Top) / 2);
+			int x = rct.Left + (int)((rct.Right - rct.Left) / 2);
+			int y = rct.Top + (int)((rct.Bottom - rct.Top) / 2);
 			
 			CircleAtPoint(g, new Point(x, y), new Size(rct.Width, rct.Height), color, showBorder, borderColor);
 		}
@@ -791,9 +802,11 @@ namespace NORSALIO.ColorTab
 		internal static void CircleAtPoint(Graphics g, Point point, Size size, Color color, bool showBorder, Color borderColor)
 		{
 			Rectangle r = new Rectangle(point.X - size.Width / 2, point.Y - size.Height / 2,  size.Width, size.Height);
-			g.FillEllipse(new SolidBrush(color), r);
+			using (SolidBrush brush = new SolidBrush(color))
+				g.FillEllipse(brush, r);
 			if (showBorder)
-				g.DrawEllipse(new Pen(borderColor), r);
+				using (Pen pen = new Pen(borderColor))
+					g.DrawEllipse(pen, r);
 		}
 
 		#endregion
@@ -838,7 +851,8 @@ namespace NORSALIO.ColorTab
 					break;
 			}
 	
-			g.FillPolygon(new SolidBrush(color), points);
+			using (SolidBrush brush = new SolidBrush(color))
+				g.FillPolygon(brush, points);
 		}
 	
 		/// <summary>
@@ -862,9 +876,11 @@ namespace NORSALIO.ColorTab
 			points[1] = new Point(l, b);
 			points[2] = new Point(r, b);
 
-			g.FillPolygon(new SolidBrush(color), points);
+			using (SolidBrush brush = new SolidBrush(color))
+				g.FillPolygon(brush, points);
 			if (showBorder)
-				g.DrawPolygon(new Pen(borderColor),points);
+				using (Pen pen = new Pen(borderColor))
+					g.DrawPolygon(pen,points);
 		}
 		#endregion
 		
@@ -906,7 +922,8 @@ namespace NORSALIO.ColorTab
 					points[7] = new Point(rct.X+rct.Width/3, rct.Y);
 					break;
 			}
-			g.FillPolygon(new SolidBrush(color), points);
+			using (SolidBrush brush = new SolidBrush(color))
+				g.FillPolygon(brush, points);
 		}
 
 		#endregion
@@ -959,6 +976,8 @@ namespace NORSALIO.ColorTab
 				g.DrawLine(p, rct.Right-1, rct.Bottom-2, rct.Right-1, rct.Bottom-1);
 				g.FillRectangle(s,rct.Right-2,rct.Bottom-2,1,1);
 			}
+			p.Dispose();
+			s.Dispose();
 		}
 		#endregion
 
@@ -978,23 +997,22 @@ namespace NORSALIO.ColorTab
 
 			srcR.Width = parentBounds.Width;
 			srcR.Height = parentBounds.Height;
-			// For a wider image the source X is negative, which moves the crop window to the
-			// image's centre.
+			// For a wider image the crop window starts at the image's centre less half the parent
+			// width, and the destination starts at the parent's left edge.
 			if(bmp.Width > parentBounds.Width)
-				srcR.X = parentBounds.Width / 2 - bmp.Width / 2;
+				srcR.X = bmp.Width / 2 - parentBounds.Width / 2;
 			else 
 				srcR.X = 0;
 
-			destR.X = parentBounds.Left + (parentBounds.Width / 2) - bmp.Width / 2;
+			destR.X = parentBounds.Left + (parentBounds.Width / 2) - bmp.Width / 2 + srcR.X;
 			destR.Width = srcR.Width;
 
 			if(bmp.Height > parentBounds.Height)
-				srcR.Y = parentBounds.Height / 2 - bmp.Height / 2;
+				srcR.Y = bmp.Height / 2 - parentBounds.Height / 2;
 			else
 				srcR.Y = 0;
 				
-			// Unlike X, Y ignores parentBounds.Top, so the image is centred relative to 0.
-			destR.Y = parentBounds.Height / 2 - bmp.Height / 2;
+			destR.Y = parentBounds.Top + (parentBounds.Height / 2) - bmp.Height / 2 + srcR.Y;
 			destR.Height = srcR.Height;
 
 			g.DrawImage(bmp, destR, srcR, GraphicsUnit.Pixel);

@@ -72,13 +72,14 @@ namespace NORSALIO.ColorTab
 		{
 			// Brushes come from the list so cells follow the control's BackColor; only the
 			// selected cell uses a configurable fore colour, normal text is always black.
-			e.Graphics.FillRectangle(new SolidBrush(list.BackColor),bounds);
+			using (SolidBrush brush = new SolidBrush(list.BackColor))
+				e.Graphics.FillRectangle(brush,bounds);
 			// Shrinks the text area by 2 px on each side and 1 px top and bottom so text does not
 			// touch the cell edges; bounds is a copy, so the caller's rectangle is unchanged.
 			bounds.Inflate(-2,-1);
 			// Indexes the row by dataMember, so the name must be a column of the bound table; a
 			// DBNull value draws as an empty string.
-			e.Graphics.DrawString(row[this.dataMember].ToString(),list.Font, new SolidBrush(Color.Black), bounds);
+			e.Graphics.DrawString(row[this.dataMember].ToString(),list.Font, Brushes.Black, bounds);
 		}
 
 		/// <summary>
@@ -86,9 +87,11 @@ namespace NORSALIO.ColorTab
 		/// </summary>
 		internal virtual void  OnPaintSelected(ColorTabSelector list, DataRow row, PaintEventArgs e, Rectangle bounds)
 		{
-			e.Graphics.FillRectangle(new SolidBrush(list.BackColorSelected),bounds);
+			using (SolidBrush brush = new SolidBrush(list.BackColorSelected))
+				e.Graphics.FillRectangle(brush,bounds);
 			bounds.Inflate(-2,-1);
-			e.Graphics.DrawString(row[this.dataMember].ToString(),list.Font, new SolidBrush(list.ForeColorSelected), bounds);
+			using (SolidBrush brush = new SolidBrush(list.ForeColorSelected))
+				e.Graphics.DrawString(row[this.dataMember].ToString(),list.Font, brush, bounds);
 		}
 	}
 
@@ -159,10 +162,8 @@ namespace NORSALIO.ColorTab
 
 			for (int i = 0; i < rect.Height; i += width)
 			{
-				// Bands start at Left + width, so the fill is shifted one pixel right of
-				// rect.Left.
-				g.FillRectangle(new SolidBrush(Color.FromArgb((int)sR, (int)sG, (int)sB)),
-					width + rect.Left, i + rect.Top, rect.Width, width);
+				using (SolidBrush brush = new SolidBrush(Color.FromArgb((int)sR, (int)sG, (int)sB)))
+					g.FillRectangle(brush, rect.Left, i + rect.Top, rect.Width, width);
 
 				// A channel only moves while it has not yet reached the end value, so float
 				// rounding cannot push it past end or out of the 0..255 range.
@@ -199,8 +200,8 @@ namespace NORSALIO.ColorTab
 
 			for (int i = 0; i < rect.Width; i += width)
 			{
-				g.FillRectangle(new SolidBrush(Color.FromArgb((int)sR, (int)sG, (int)sB)),
-					i + rect.Left, rect.Top, width, rect.Height);
+				using (SolidBrush brush = new SolidBrush(Color.FromArgb((int)sR, (int)sG, (int)sB)))
+					g.FillRectangle(brush, i + rect.Left, rect.Top, width, rect.Height);
 
 
 				if ((eR > 0 && sR < end.R) || (eR < 0 && sR > end.R))

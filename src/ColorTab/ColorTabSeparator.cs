@@ -186,7 +186,8 @@ namespace NORSALIO.ColorTab
             rect.X = rect.X + (Parent.ColorTabStyle.Spacing == 0 ? 0 : (Parent.ColorTabStyle.Spacing / 2) + 1);
             rect.Height = _ScaleHeight;
             rect.Width = _ScaleWidth;
-            g.FillRectangle(new SolidBrush(_StartColor), rect);
+            using (SolidBrush brush = new SolidBrush(_StartColor))
+                g.FillRectangle(brush, rect);
         }
         private void Draw3DSeparator(Graphics g)
         {
@@ -195,18 +196,19 @@ namespace NORSALIO.ColorTab
             rect = new Rectangle();
             rect.Y = (ParentTabArea.Height - _ScaleHeight) / 2;
 
-            // Starts half the scaled width left of the tab edge so the start-colour half sits left
-            // of Right and the end-colour half starts at Right.
+            // Starts half the scaled width left of the tab edge (moved by the spacing offset) so the
+            // start-colour half sits left of that edge and the end-colour half starts at it.
             rect.X = ParentTabArea.Right - (_ScaleWidth / 2);
             rect.X = rect.X + (Parent.ColorTabStyle.Spacing == 0 ? 0 : (Parent.ColorTabStyle.Spacing / 2) + 1);
             rect.Height = _ScaleHeight;
             rect.Width = _ScaleWidth / 2;
-            g.FillRectangle(new SolidBrush(_StartColor), rect);
+            using (SolidBrush brush = new SolidBrush(_StartColor))
+                g.FillRectangle(brush, rect);
 
-            // The second half is placed at Right without the spacing offset, so with non-zero
-            // Spacing the two halves overlap or leave a gap.
-            rect.X = ParentTabArea.Right;
-            g.FillRectangle(new SolidBrush(_EndColor), rect);
+            // The second half starts where the first ends, so the halves abut at any Spacing.
+            rect.X = rect.X + rect.Width;
+            using (SolidBrush brush = new SolidBrush(_EndColor))
+                g.FillRectangle(brush, rect);
         }
         private void DrawGradientSeparator(Graphics g)
         {

@@ -130,20 +130,23 @@ namespace NORSALIO.ProgressBar {
                 // ImageExists returns false for a missing list or a bad index, and the bar then
                 // falls back to colour fills.
                 if(!this.ImageExists()) {
-                    this._Graphics.FillRectangle(new SolidBrush(this.BackColor), new Rectangle(1, 1, this.Width - 2, this.Height - 2));
+                    using(SolidBrush brush = new SolidBrush(this.BackColor))
+                        this._Graphics.FillRectangle(brush, new Rectangle(1, 1, this.Width - 2, this.Height - 2));
                     // The Direction enum value is passed as an int, so Vertical is 0 and
                     // Horizontal is 1.
                     if(this._ShowGradient)
                         Draw.Gradient(this._Graphics, new Rectangle(1, 1, (int)(ratio * (this._Value - this._Minimum)), this._OffScreenBitmap.Height), this._GradientStartColor, this._GradientEndColor, (int)this.GradientDirection, 0);
                     else
-                        this._Graphics.FillRectangle(new SolidBrush(this._BarColor), new Rectangle(1, 1, (int)(ratio * (this._Value - this._Minimum)), this._OffScreenBitmap.Height));
+                        using(SolidBrush brush = new SolidBrush(this._BarColor))
+                            this._Graphics.FillRectangle(brush, new Rectangle(1, 1, (int)(ratio * (this._Value - this._Minimum)), this._OffScreenBitmap.Height));
                 } else {
                     // In image mode, the whole image is drawn first and then covered with
                     // BackColor from the value position to the right edge.
                     Rectangle rect = new Rectangle(1, 1, this._OffScreenBitmap.Width, this._OffScreenBitmap.Height);
                     this._Graphics.DrawImage(this._ImageList.Images[this._ImageIndex], rect, 0, 0, this._ImageList.Images[this._ImageIndex].Width, this._ImageList.Images[this._ImageIndex].Height, GraphicsUnit.Pixel, null);
                     int val = (int)(ratio * (this._Value - this._Minimum));
-                    this._Graphics.FillRectangle(new SolidBrush(this.BackColor), val, 1, _OffScreenBitmap.Width - val, this._OffScreenBitmap.Height);
+                    using(SolidBrush brush = new SolidBrush(this.BackColor))
+                        this._Graphics.FillRectangle(brush, val, 1, _OffScreenBitmap.Width - val, this._OffScreenBitmap.Height);
                 }
             } catch(Exception) {
             }
@@ -153,6 +156,7 @@ namespace NORSALIO.ProgressBar {
                 this._Graphics.DrawLine(borderPen, 0, 1, 0, this.Height - 2);
                 this._Graphics.DrawLine(borderPen, 1, this.Height - 1, this.Width - 2, this.Height - 1);
                 this._Graphics.DrawLine(borderPen, this.Width - 1, 1, this.Width - 1, this.Height - 2);
+                borderPen.Dispose();
             }
             // The frame is copied in one call, which avoids flicker.
             e.Graphics.DrawImage(this._OffScreenBitmap, 0, 0);
@@ -171,6 +175,8 @@ namespace NORSALIO.ProgressBar {
                 this._OffScreenBitmap.Height != this.Height) {
                 // The buffer is rebuilt only when the control size changes; otherwise the bitmap
                 // and graphics are reused across paints.
+                this._Graphics?.Dispose();
+                this._OffScreenBitmap?.Dispose();
                 this._OffScreenBitmap = new Bitmap(this.Width, this.Height);
                 this._Graphics = Graphics.FromImage(this._OffScreenBitmap);
             }
