@@ -26,16 +26,7 @@ namespace Tests
 			int direction = vertical ? 0 : 1;
 			var bmp = new Bitmap(rect.Width + 2, rect.Height + 2);
 			using (var g = Graphics.FromImage(bmp))
-			{
-				if (painter == "Draw")
-					NORSALIO.Draw.Gradient(g, rect, Start, End, direction, 0);
-				else if (painter == "Gradient")
-					NORSALIO.Gradient.Draw(g, rect, Start, End, direction, 0);
-				else if (painter == "ColorTab")
-					TabGradient.FillRectangle(g, rect, Start, End, direction);
-				else
-					TabGradient.FillRectangle(g, rect, Start, End, TabGradient.Style.Automatic);
-			}
+				Paint(painter, g, rect, direction);
 			var bands = Enumerable.Range(0, 20).Select(i => vertical ? bmp.GetPixel(5, i) : bmp.GetPixel(i, 5)).ToList();
 
 			// Each band moves a twentieth of the way: 10 per band, from 200 down and from 0 up.
@@ -85,8 +76,10 @@ namespace Tests
 				NORSALIO.Draw.Gradient(g, r, Start, End, direction, 0);
 			else if (painter == "Gradient")
 				NORSALIO.Gradient.Draw(g, r, Start, End, direction, 0);
-			else
+			else if (painter == "ColorTab")
 				TabGradient.FillRectangle(g, r, Start, End, direction);
+			else
+				TabGradient.FillRectangle(g, r, Start, End, TabGradient.Style.Automatic);
 		}
 	}
 }

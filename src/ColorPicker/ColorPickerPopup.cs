@@ -200,8 +200,10 @@ namespace NORSALIO.ColorPicker
 
                 Assembly assem = Assembly.GetExecutingAssembly();
                 string[] s = assem.GetManifestResourceNames();
-                for (int i1 = 0; i1 <= s.GetUpperBound(0); i1++)
-                    if (s[i1].IndexOf("palette") > 0) { m_ColorBitmap?.Dispose(); m_ColorBitmap = new Bitmap(assem.GetManifestResourceStream(s[i1])); }
+                // The chart image is loaded once and kept until the popup is disposed.
+                if (m_ColorBitmap == null)
+                    for (int i1 = 0; i1 <= s.GetUpperBound(0); i1++)
+                        if (s[i1].IndexOf("palette") > 0) m_ColorBitmap = new Bitmap(assem.GetManifestResourceStream(s[i1]));
                 m_graphics.DrawImage(m_ColorBitmap, m_ColorImage_Dest_Rect, m_ColorImage_Rect, GraphicsUnit.Pixel);
                 using (System.Drawing.Pen pen = new System.Drawing.Pen(m_BoxBdrColor))
                     m_graphics.DrawRectangle(pen, m_ColorImage_Dest_Rect);
